@@ -16,7 +16,7 @@ namespace ZENVAREL.Core.SAL
 		{
 			try
 			{
-				var client = new RestClient("http://mobileapps.example/api");
+				var client = new RestClient(Constants.ApiUrl);
 				var request = new RestRequest("/news");
 
 				//Add Security parameters

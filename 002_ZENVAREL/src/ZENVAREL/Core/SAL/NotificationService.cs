@@ -28,7 +28,7 @@ namespace ZENVAREL.Core.SAL
 			try
 			{
 				//Create client
-				var client = new RestClient("http://mobileapps.example/api");
+				var client = new RestClient(Constants.ApiUrl);
 
 				//Create request
 				var request = new RestRequest(string.Format("{0}?{1}", "/notification", SecurityHelper.GetSecurityParameters()), Method.POST);
@@ -57,7 +57,7 @@ namespace ZENVAREL.Core.SAL
 			try
 			{
 				//Create client
-				var client = new RestClient("http://mobileapps.example/api");
+				var client = new RestClient(Constants.ApiUrl);
 
 				//Create request
 				var request = new RestRequest("/notification", Method.DELETE);
