@@ -502,7 +502,7 @@ namespace ZENVAREL.Droid
 			public const int app_icon = 2130837510;
 			
 			// aapt resource value: 2130837511
-			public const int btn_dropdown_background_error = 2130837511;
+			public const int spinner_error_bg = 2130837511;
 			
 			// aapt resource value: 2130837512
 			public const int btn_dropdown_disabled = 2130837512;
@@ -550,7 +550,7 @@ namespace ZENVAREL.Droid
 			public const int button_take_action = 2130837526;
 			
 			// aapt resource value: 2130837527
-			public const int edit_text_error = 2130837527;
+			public const int edittext_error_bg = 2130837527;
 			
 			// aapt resource value: 2130837528
 			public const int envelope_textfield = 2130837528;
@@ -574,7 +574,7 @@ namespace ZENVAREL.Droid
 			public const int home_takeactionforfair = 2130837534;
 			
 			// aapt resource value: 2130837535
-			public const int ic_tab_about = 2130837535;
+			public const int aboutIcon = 2130837535;
 			
 			// aapt resource value: 2130837536
 			public const int ic_tab_about_selected = 2130837536;
@@ -583,7 +583,7 @@ namespace ZENVAREL.Droid
 			public const int ic_tab_about_unselected = 2130837537;
 			
 			// aapt resource value: 2130837538
-			public const int ic_tab_action = 2130837538;
+			public const int actionIcon = 2130837538;
 			
 			// aapt resource value: 2130837539
 			public const int ic_tab_action_selected = 2130837539;
@@ -592,7 +592,7 @@ namespace ZENVAREL.Droid
 			public const int ic_tab_action_unselected = 2130837540;
 			
 			// aapt resource value: 2130837541
-			public const int ic_tab_cost = 2130837541;
+			public const int costIcon = 2130837541;
 			
 			// aapt resource value: 2130837542
 			public const int ic_tab_cost_selected = 2130837542;
@@ -601,7 +601,7 @@ namespace ZENVAREL.Droid
 			public const int ic_tab_cost_unselected = 2130837543;
 			
 			// aapt resource value: 2130837544
-			public const int ic_tab_home = 2130837544;
+			public const int tabIcon = 2130837544;
 			
 			// aapt resource value: 2130837545
 			public const int ic_tab_home_selected = 2130837545;
@@ -619,7 +619,7 @@ namespace ZENVAREL.Droid
 			public const int ic_tab_moreviews_unselected = 2130837549;
 			
 			// aapt resource value: 2130837550
-			public const int ic_tab_news = 2130837550;
+			public const int newsIcon = 2130837550;
 			
 			// aapt resource value: 2130837551
 			public const int ic_tab_news_selected = 2130837551;
@@ -628,7 +628,7 @@ namespace ZENVAREL.Droid
 			public const int ic_tab_news_unselected = 2130837552;
 			
 			// aapt resource value: 2130837553
-			public const int ic_tab_signup = 2130837553;
+			public const int activistIcon = 2130837553;
 			
 			// aapt resource value: 2130837554
 			public const int ic_tab_signup_selected = 2130837554;
@@ -646,7 +646,7 @@ namespace ZENVAREL.Droid
 			public const int nav_background = 2130837558;
 			
 			// aapt resource value: 2130837559
-			public const int notification_icon = 2130837559;
+			public const int dog = 2130837559;
 			
 			// aapt resource value: 2130837560
 			public const int pagebanners_about = 2130837560;
@@ -773,7 +773,7 @@ namespace ZENVAREL.Droid
 			public const int editText2 = 2131230771;
 			
 			// aapt resource value: 2131230739
-			public const int email = 2131230739;
+			public const int emailAddress = 2131230739;
 			
 			// aapt resource value: 2131230737
 			public const int firstName = 2131230737;
@@ -782,13 +782,13 @@ namespace ZENVAREL.Droid
 			public const int frameLayout1 = 2131230759;
 			
 			// aapt resource value: 2131230745
-			public const int help = 2131230745;
+			public const int chbHelping = 2131230745;
 			
 			// aapt resource value: 2131230767
-			public const int icon = 2131230767;
+			public const int tabsIcon = 2131230767;
 			
 			// aapt resource value: 2131230736
-			public const int imageHeader = 2131230736;
+			public const int imageTitle = 2131230736;
 			
 			// aapt resource value: 2131230724
 			public const int imageView1 = 2131230724;
@@ -800,13 +800,13 @@ namespace ZENVAREL.Droid
 			public const int lastName = 2131230738;
 			
 			// aapt resource value: 2131230764
-			public const int lblDate = 2131230764;
+			public const int news_date = 2131230764;
 			
 			// aapt resource value: 2131230762
-			public const int lblSource = 2131230762;
+			public const int news_source = 2131230762;
 			
 			// aapt resource value: 2131230761
-			public const int lblTitle = 2131230761;
+			public const int news_title = 2131230761;
 			
 			// aapt resource value: 2131230721
 			public const int linearLayout1 = 2131230721;
@@ -818,7 +818,7 @@ namespace ZENVAREL.Droid
 			public const int linearLayout3 = 2131230723;
 			
 			// aapt resource value: 2131230740
-			public const int mobilePhone = 2131230740;
+			public const int mobile = 2131230740;
 			
 			// aapt resource value: 2131230760
 			public const int pbLoading = 2131230760;
@@ -830,10 +830,10 @@ namespace ZENVAREL.Droid
 			public const int scrollView1 = 2131230722;
 			
 			// aapt resource value: 2131230743
-			public const int state = 2131230743;
+			public const int spinnerState = 2131230743;
 			
 			// aapt resource value: 2131230746
-			public const int submit = 2131230746;
+			public const int btnSubmit = 2131230746;
 			
 			// aapt resource value: 2131230735
 			public const int svSignup = 2131230735;
@@ -845,7 +845,7 @@ namespace ZENVAREL.Droid
 			public const int tabsText = 2131230768;
 			
 			// aapt resource value: 2131230749
-			public const int text1 = 2131230749;
+			public const int stateName = 2131230749;
 			
 			// aapt resource value: 2131230725
 			public const int textView1 = 2131230725;
@@ -869,7 +869,10 @@ namespace ZENVAREL.Droid
 			public const int wvContent = 2131230730;
 			
 			// aapt resource value: 2131230744
-			public const int zip = 2131230744;
+			public const int zipcode = 2131230744;
+			
+			// aapt resource value: 2131230772
+			public const int aboutBtnAbout = 2131230772;
 			
 			static Id()
 			{
@@ -891,7 +894,7 @@ namespace ZENVAREL.Droid
 			public const int Action = 2130903041;
 			
 			// aapt resource value: 2130903042
-			public const int Activist = 2130903042;
+			public const int ActivistSignup = 2130903042;
 			
 			// aapt resource value: 2130903043
 			public const int CostOfImmigration = 2130903043;
@@ -900,34 +903,34 @@ namespace ZENVAREL.Droid
 			public const int CostOfImmigrationDetails = 2130903044;
 			
 			// aapt resource value: 2130903045
-			public const int CostOfImmigrationListItem = 2130903045;
+			public const int CostListItem = 2130903045;
 			
 			// aapt resource value: 2130903046
 			public const int HeaderEmailSignup = 2130903046;
 			
 			// aapt resource value: 2130903047
-			public const int Home = 2130903047;
+			public const int HomeLayout = 2130903047;
 			
 			// aapt resource value: 2130903048
 			public const int Loading = 2130903048;
 			
 			// aapt resource value: 2130903049
-			public const int Main = 2130903049;
+			public const int MainLayout = 2130903049;
 			
 			// aapt resource value: 2130903050
-			public const int News = 2130903050;
+			public const int NewsLayout = 2130903050;
 			
 			// aapt resource value: 2130903051
-			public const int NewsDetails = 2130903051;
+			public const int NewsDetailLayout = 2130903051;
 			
 			// aapt resource value: 2130903052
-			public const int NewsListItem = 2130903052;
+			public const int NewsItem = 2130903052;
 			
 			// aapt resource value: 2130903053
 			public const int Settings = 2130903053;
 			
 			// aapt resource value: 2130903054
-			public const int tabs_bg = 2130903054;
+			public const int TabWidgetIndicator = 2130903054;
 			
 			// aapt resource value: 2130903055
 			public const int Test01 = 2130903055;

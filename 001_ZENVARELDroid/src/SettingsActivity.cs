@@ -7,8 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Graphics;
 using ZENVAREL.Core.BL.Managers;
-using ZENVAREL.Core.APIClient;
-using ZENVAREL.Core.Entities;
 using Android.Webkit;
 using PushSharp.Client;
 using ZENVAREL.Droid.Support;

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
+using ZENVAREL.Core.BL.Managers;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -22,6 +24,23 @@ namespace ZENVAREL.Tests
 			listener.Start();
 			Environment.SetEnvironmentVariable("ZENVAREL_API_URL", "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/api");
 			listener.Stop();
+		}
+
+		/// <summary>Runs NewsManager.Update and waits until it finishes.</summary>
+		protected static void UpdateNews()
+		{
+			var finished = new ManualResetEventSlim();
+			EventHandler handler = (s, e) => finished.Set();
+			NewsManager.UpdateFinished += handler;
+			try
+			{
+				NewsManager.Update();
+				Assert.True(finished.Wait(TimeSpan.FromSeconds(20)));
+			}
+			finally
+			{
+				NewsManager.UpdateFinished -= handler;
+			}
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using SQLite;
 using Xunit;
 using ZENVAREL.Core.BL;
@@ -35,18 +34,7 @@ namespace ZENVAREL.Tests
 		{
 			using (var db = Database.Open())
 				db.Insert(new News() { ID = 7, Title = "Kept", PublicationDateShort = DateTime.Today });
-			var finished = new ManualResetEventSlim();
-			EventHandler handler = (s, e) => finished.Set();
-			NewsManager.UpdateFinished += handler;
-			try
-			{
-				NewsManager.Update();
-				Assert.True(finished.Wait(TimeSpan.FromSeconds(20)));
-			}
-			finally
-			{
-				NewsManager.UpdateFinished -= handler;
-			}
+			UpdateNews();
 			Assert.Equal("Kept", Assert.Single(NewsManager.Get()).Title);
 		}
 	}
