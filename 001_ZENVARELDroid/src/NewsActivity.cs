@@ -30,6 +30,7 @@ namespace ZENVAREL.Droid
 			base.OnCreate(bundle);
 			SetContentView (Resource.Layout.NewsLayout);
 			pbLoading = FindViewById<ProgressBar>(Resource.Id.pbLoading);
+			NewsFeed = NewsManager.Get();
 			
 			General.TrackEvent(this, "VIEWOPENED", "NEWS", null, null);
 		}
@@ -118,7 +119,7 @@ namespace ZENVAREL.Droid
 			
 			if (!doupdate)
 			{
-				// An empty in-memory feed also refreshes, e.g. after the activity is recreated.
+				// An empty feed (nothing stored yet) also refreshes.
 				if (NewsFeed == null || NewsFeed.Count == 0)
 					doupdate = true;
 			}

@@ -135,8 +135,8 @@ namespace Android.Widget
 		internal override string Describe()
 		{
 			if (Adapter == null)
-				return "(empty)";
-			return string.Concat(Enumerable.Range(0, Adapter.Count).Select(i => "\n  row " + i + ": " + Device.Texts(Adapter.GetView(i, null, this))));
+				return "no adapter";
+			return Adapter.Count + " rows" + string.Concat(Enumerable.Range(0, Adapter.Count).Select(i => "\n  row " + i + ": " + Device.Texts(Adapter.GetView(i, null, this))));
 		}
 	}
 

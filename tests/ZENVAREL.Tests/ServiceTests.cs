@@ -1,9 +1,7 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
-using Microsoft.AspNetCore.Builder;
 using Xunit;
 using ZENVAREL.Core;
 using ZENVAREL.Core.BL;
@@ -15,50 +13,8 @@ namespace ZENVAREL.Tests
 	/// <summary>
 	/// The core's services against the stand-in API server, started in the test process.
 	/// </summary>
-	public class ServiceTests : AppTest, IDisposable
+	public class ServiceTests : AppTest
 	{
-		private readonly string newsFile;
-		private WebApplication server;
-
-		public ServiceTests()
-		{
-			// More news than the app asks for, oldest first in the file: item i is dated January 1 plus i days.
-			newsFile = Path.Combine(Home, "news.json");
-			var items = Enumerable.Range(1, Constants.NewsMaxRecords + 5).Select(i => string.Format(
-				"{{\"ID\":{0},\"Title\":\"Item {0}\",\"Description\":\"About {0}\",\"Source\":\"Tests\",\"PublicationDateShort\":\"{1:yyyy-MM-dd}\"}}",
-				i, new DateTime(2024, 1, 1).AddDays(i)));
-			File.WriteAllText(newsFile, "[" + string.Join(",", items) + "]");
-		}
-
-		private void Start(params string[] options)
-		{
-			server = ApiServer.ApiServer.Create(new[] { "--urls", "http://127.0.0.1:0", "--news", newsFile }.Concat(options).ToArray());
-			server.StartAsync().Wait();
-			Environment.SetEnvironmentVariable("ZENVAREL_API_URL", server.Urls.First() + "/api");
-		}
-
-		public void Dispose()
-		{
-			if (server != null)
-				server.DisposeAsync().AsTask().Wait();
-		}
-
-		private static string[] Printed(Action action)
-		{
-			var console = Console.Out;
-			var printed = new StringWriter();
-			Console.SetOut(printed);
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
-			return printed.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
-		}
-
 		private static Activist Ann()
 		{
 			return new Activist() { FirstName = "Ann", LastName = "Lee", Email = "ann@example.org", State = "OR", HelpingOnTheGroup = true };
@@ -67,7 +23,7 @@ namespace ZENVAREL.Tests
 		[Fact]
 		public void UpdateStoresTheLatestNewsNewestFirst()
 		{
-			Start();
+			StartServer();
 			UpdateNews();
 
 			var latest = Enumerable.Range(6, Constants.NewsMaxRecords).Reverse();
@@ -82,7 +38,7 @@ namespace ZENVAREL.Tests
 		[Fact]
 		public void AWrongPairIsRefused()
 		{
-			Start("--public-token", "another");
+			StartServer("--public-token", "another");
 			Exception error = null;
 			var done = new ManualResetEventSlim();
 			NewsService.GetLatestNewsAsync(5, news => done.Set(), (news, ex) => { error = ex; done.Set(); });
@@ -100,15 +56,12 @@ namespace ZENVAREL.Tests
 		[Fact]
 		public void TheServerHoldsADeviceFromRegisterToUnRegister()
 		{
-			Start();
+			StartServer();
 			var service = new NotificationService();
-			var printed = Printed(() =>
-			{
-				service.RegisterDevice("token-1");
-				service.UnRegisterDevice("token-1");
-				service.UnRegisterDevice("token-1");
-			});
-			Assert.Equal(new[] { "registered token-1", "unregistered token-1" }, printed);
+			service.RegisterDevice("token-1");
+			service.UnRegisterDevice("token-1");
+			service.UnRegisterDevice("token-1");
+			Assert.Equal("registered token-1\nunregistered token-1\n", Printed.ToString());
 		}
 
 		[Fact]
@@ -117,13 +70,10 @@ namespace ZENVAREL.Tests
 			var service = new ActivistsService();
 			Assert.Throws<WebException>(() => service.Save(Ann()));
 
-			Start();
-			var printed = Printed(() =>
-			{
-				Assert.Equal(1, service.Save(Ann()));
-				Assert.Equal(2, service.Save(new Activist() { FirstName = "Bo", LastName = "Kim", Email = "bo@example.org", State = "WA" }));
-			});
-			Assert.Equal(new[] { "activist 1: Ann Lee ann@example.org OR helping", "activist 2: Bo Kim bo@example.org WA not helping" }, printed);
+			StartServer();
+			Assert.Equal(1, service.Save(Ann()));
+			Assert.Equal(2, service.Save(new Activist() { FirstName = "Bo", LastName = "Kim", Email = "bo@example.org", State = "WA" }));
+			Assert.Equal("activist 1: Ann Lee ann@example.org OR helping\nactivist 2: Bo Kim bo@example.org WA not helping\n", Printed.ToString());
 		}
 	}
 }

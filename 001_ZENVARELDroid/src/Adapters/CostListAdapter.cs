@@ -24,9 +24,9 @@ namespace ZENVAREL.Droid.Adapters
 
         private IList<State> GetStates()
         {
-            // The cast assumes StatesHelper.GetStates returns a List, and RemoveAll then edits
-            // that returned list in place.
-            var states =  (List<State>)StatesHelper.GetStates();
+            // RemoveAll edits a copy, so the list StatesHelper caches for everyone keeps the
+            // territories.
+            var states =  new List<State>(StatesHelper.GetStates());
             states.RemoveAll(s => this.disabledStates.Contains(s.Id));
             return states;
         }
