@@ -6,7 +6,6 @@ using Android.App;
 using Android.Content.Res;
 using Android.Net;
 using Android.OS;
-using Android.Views;
 using Android.Views.InputMethods;
 
 namespace Android.Content
@@ -167,8 +166,6 @@ namespace Android.Content.PM
 {
 	public enum ScreenOrientation
 	{
-		Unspecified = -1,
-		Landscape = 0,
 		Portrait = 1,
 	}
 }

@@ -3,7 +3,6 @@
 // senders) and delivers registration results and messages to the app as broadcasts.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Android.Content;

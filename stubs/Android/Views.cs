@@ -2,7 +2,6 @@
 // inflater, which builds them from the app's Resources/layout/<name>.axml.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Android.Content;
@@ -14,7 +13,6 @@ namespace Android.Views
 	{
 		Visible = 0,
 		Invisible = 4,
-		Gone = 8,
 	}
 
 	public enum WindowFeatures
@@ -31,8 +29,6 @@ namespace Android.Views
 	public enum DescendantFocusability
 	{
 		BeforeDescendants = 0x20000,
-		AfterDescendants = 0x40000,
-		BlockDescendants = 0x60000,
 	}
 
 	public class View : IDisposable

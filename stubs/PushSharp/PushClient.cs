@@ -66,20 +66,15 @@ namespace PushSharp.Client
 				OnMessage(this, intent);
 			else if (intent.GetStringExtra("registration_id") != null)
 			{
-				SetRegistrationId(intent.GetStringExtra("registration_id"));
+				PushClient.SetRegistrationId(intent.GetStringExtra("registration_id"));
 				OnRegistered(this, intent.GetStringExtra("registration_id"));
 			}
 			else if (intent.GetStringExtra("unregistered") != null)
 			{
 				var registrationId = PushClient.GetRegistrationId(this);
-				SetRegistrationId(null);
+				PushClient.SetRegistrationId(null);
 				OnUnRegistered(this, registrationId);
 			}
-		}
-
-		private static void SetRegistrationId(string registrationId)
-		{
-			PushClient.SetRegistrationId(registrationId);
 		}
 
 		protected abstract void OnRegistered(Context context, string registrationId);

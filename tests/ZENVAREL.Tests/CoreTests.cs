@@ -1,5 +1,4 @@
 using System;
-using SQLite;
 using Xunit;
 using ZENVAREL.Core.BL;
 using ZENVAREL.Core.BL.Managers;
