@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using SQLite;
 using ZENVAREL.Core.BL;
@@ -11,12 +12,21 @@ namespace ZENVAREL.Core.DL
 	/// </summary>
 	public static class Database
 	{
+		private static readonly HashSet<string> created = new HashSet<string>();
+
 		public static SQLiteConnection Open()
 		{
 			var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create), "ZENVAREL.db3");
 			var db = new SQLiteConnection(path);
-			db.CreateTable<News>();
-			db.CreateTable<Setting>();
+			// The tables are made once per database file in a process, not at each open.
+			lock (created)
+			{
+				if (created.Add(path))
+				{
+					db.CreateTable<News>();
+					db.CreateTable<Setting>();
+				}
+			}
 			return db;
 		}
 	}
