@@ -9,6 +9,7 @@ using Microsoft.AspNetCore.Builder;
 using Xunit;
 using ZENVAREL.Core;
 using ZENVAREL.Core.BL.Managers;
+using ZENVAREL.Core.SAL;
 using ZENVAREL.Droid;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -50,6 +51,11 @@ namespace ZENVAREL.Tests
 			server = ApiServer.ApiServer.Create(new[] { "--urls", "http://127.0.0.1:0", "--news", newsFile }.Concat(options).ToArray());
 			server.StartAsync().Wait();
 			Environment.SetEnvironmentVariable("ZENVAREL_API_URL", server.Urls.First() + "/api");
+			// The process's first request pays for starting RestSharp and the server, which can
+			// outlast the second of quiet that the device's wait gives; it is made here, unstored.
+			var warm = new ManualResetEventSlim();
+			NewsService.GetLatestNewsAsync(1, news => warm.Set(), (news, ex) => warm.Set());
+			warm.Wait(TimeSpan.FromSeconds(20));
 		}
 
 		protected void WriteNews(int count)
