@@ -160,7 +160,7 @@ namespace ZENVAREL.Droid
                 General.HideKeyboardRecursive(this.switcher);
 
                 // SaveForm runs on a background task, so every UI change in the continuation is
-                // marshalled with RunOnUiThread. A thrown exception and a false result each hide
+                // marshalled with RunOnUiThread. A thrown exception and a false result each dismiss
                 // the dialog and show their own message.
                 Task.Factory.StartNew(() => this.SaveForm())
                     .ContinueWith((t) =>
@@ -172,7 +172,7 @@ namespace ZENVAREL.Droid
                                 this.RunOnUiThread(() =>
                                 {
                                     this.ClearFormFields();
-                                    pd.Hide();
+                                    pd.Dismiss();
                                     this.switcher.ShowNext();
                                     General.TrackEvent(this, "VIEWOPENED", "ACTIVIST_THANKYOU");
                                 });
@@ -181,7 +181,7 @@ namespace ZENVAREL.Droid
                             {
                                 this.RunOnUiThread(() =>
                                 {
-                                    pd.Hide();
+                                    pd.Dismiss();
                                     General.ShowMessageBox(this, "Error", "The Server could not save your information.");
                                 });
                             }
@@ -190,7 +190,7 @@ namespace ZENVAREL.Droid
                         {
                             this.RunOnUiThread(() =>
                             {
-                                pd.Hide();
+                                pd.Dismiss();
                                 General.ShowMessageBox(this, "Error", "Your information could not be saved.");
                             });
                         }

@@ -41,7 +41,7 @@ namespace ZENVAREL.Droid
 				wvContent.SetWebViewClient(new NewsDetailsWebViewClient());
 				// Title and description are inserted as raw HTML; stylesheet paths resolve against
 				// the asset base URL below.
-				string content = String.Format(@"<html><head><link rel='stylesheet' type='text/css' href='Content/Style/stylesheet.css' /></head><body><h3>{0}</h3>{1}</body></html>", News.Title, News.Description);
+				string content = String.Format(@"<html><head><link rel='stylesheet' type='text/css' href='Style/stylesheet.css' /></head><body><h3>{0}</h3>{1}</body></html>", News.Title, News.Description);
 				wvContent.LoadDataWithBaseURL("file:///android_asset/Content/", content, "text/html", null, null);
 			}
 			else

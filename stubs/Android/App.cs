@@ -285,11 +285,6 @@ namespace Android.App
 		{
 			return (ProgressDialog)new ProgressDialog().Show(title, message, null);
 		}
-
-		public void Hide()
-		{
-			Dismiss();
-		}
 	}
 
 	/// <summary>The device's notification shade.</summary>
