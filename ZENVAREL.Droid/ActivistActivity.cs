@@ -342,7 +342,7 @@ namespace ZENVAREL.Droid
         protected bool ValidateEmail(EditText field)
         {
             bool isValid = true;
-            if (!Validation.IsEmailValue(field))
+            if (!Validation.IsEmailValid(field))
             {
                 this.HighlightField(field);
                 isValid = false;

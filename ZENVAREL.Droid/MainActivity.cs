@@ -87,7 +87,7 @@ namespace ZENVAREL.Droid
 				return;
 			}
 			
-			if (!Validation.IsEmailValue(txtHeaderEmailSignup))
+			if (!Validation.IsEmailValid(txtHeaderEmailSignup))
             {
 				General.ShowMessageBox(this, "Error", "Invalid Email");
 				return;
@@ -141,8 +141,7 @@ namespace ZENVAREL.Droid
 		public override void OnBackPressed()
 		{
 			// Back is passed to the base only when the hack reports it did not handle the press.
-			bool bb = General.ExecuteBackPressHack();		
-			if (!bb)
+			if (!General.ExecuteBackPressHack())
 			{
 				base.OnBackPressed();
 			}

@@ -38,8 +38,8 @@ namespace ZENVAREL.Droid.Support
 		}
 
 		public static bool IsNetworkAvailable() {
-			ConnectivityManager conectivtyManager = (ConnectivityManager) Application.Context.GetSystemService (Context.ConnectivityService);
-			NetworkInfo activeNetworkInfo = conectivtyManager.ActiveNetworkInfo;
+			ConnectivityManager connectivityManager = (ConnectivityManager) Application.Context.GetSystemService (Context.ConnectivityService);
+			NetworkInfo activeNetworkInfo = connectivityManager.ActiveNetworkInfo;
 			// A null ActiveNetworkInfo means no network at all; a network that is present but not
 			// connected also counts as unavailable.
 			return activeNetworkInfo != null && activeNetworkInfo.IsConnected; 
@@ -109,7 +109,7 @@ namespace ZENVAREL.Droid.Support
 			if (eventName == "VIEWOPENED")	
 				return; //prevent OPENED events from cluttering the tracking
 			
-			EasyTracker easy = (EasyTracker)EasyTracker.GetInstance(context);
+			EasyTracker easy = EasyTracker.GetInstance(context);
 			// A null data01 or data02 is sent as an empty string.
 			easy.Send(MapBuilder.CreateEvent(eventName, data01 ?? "", data02 ?? "", null).Build());
 		}

@@ -39,7 +39,7 @@ namespace ZENVAREL.Droid.Support
 			return parse.IsMatch(value);
 		}
 
-        public static bool IsEmailValue(EditText field)
+        public static bool IsEmailValid(EditText field)
         {
             return IsEmailValid(field.Text);
         }
